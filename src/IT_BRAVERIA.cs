@@ -88,10 +88,9 @@ namespace IT_BRAVERIA
         {
             try
             {
-                this.Posicionar(Linha, 1);
+                bool Posicionou = this.Posicionar(Linha, 1);
                 // Forty spaces from column 1 overwrite the line.
-                this.ExibirTexto("                                        ");
-                return true;
+                return this.ExibirTexto("                                        ") && Posicionou;
             }
             catch
             {

@@ -1,5 +1,7 @@
+using System;
 using System.IO;
 using System.Linq;
+using System.Runtime.Loader;
 using IT_ABS;
 using Xunit;
 
@@ -79,6 +81,19 @@ namespace Testes
             DLL_TEC tec = Novo();
             Assert.True(tec.Limpar(3));
             Assert.Equal("D6 01 03 FB " + string.Join(" ", Enumerable.Repeat("20", 40)) + " FC", Enviados());
+
+            // With no port library every byte's write fails, and so must the call.
+            Type tipo = new SemPorta().LoadFromAssemblyPath(typeof(DLL_TEC).Assembly.Location).GetType("IT_BRAVERIA.IT_BRAVERIA");
+            Assert.False((bool)tipo.GetMethod("Limpar", new[] { typeof(int) }).Invoke(Activator.CreateInstance(tipo), new object[] { 3 }));
+        }
+
+        // Loads a second copy of the driver whose port library cannot be found.
+        private class SemPorta : AssemblyLoadContext
+        {
+            protected override IntPtr LoadUnmanagedDll(string nome)
+            {
+                throw new DllNotFoundException(nome);
+            }
         }
 
         [Fact]
