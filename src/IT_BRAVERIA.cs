@@ -7,8 +7,8 @@ namespace IT_BRAVERIA
     public class IT_BRAVERIA : DLL_TEC
     {
         private const int Endereco = 0x60;
-        bool ComThread = (bool)PdvParam.PdvParam.TclThread;
-        int Velocidade = (int)PdvParam.PdvParam.TclDelay;
+        bool ComThread = PdvParam.PdvParam.TclThread;
+        int Velocidade = PdvParam.PdvParam.TclDelay;
 
         public IT_BRAVERIA()
         {
