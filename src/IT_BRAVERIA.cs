@@ -126,8 +126,7 @@ namespace IT_BRAVERIA
             while ((Inpout32.Ler(0x64) & 0x02) != 0) ;
             // Envia dados
             Inpout32.Escrever(Endereco, Valor);
-            Thread thrd = new Thread(new ThreadStart(Dispara));
-            thrd.Start();
+            new Thread(Dispara).Start();
             // The pause runs on the calling thread and counts loop steps, so its real length
             // depends on CPU speed.
             Processa();
